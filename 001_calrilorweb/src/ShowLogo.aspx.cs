@@ -1,0 +1,81 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Drawing.Imaging;
+using Microsoft.Win32;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+
+using calrilor_web;
+
+namespace calrilor_web
+{
+	public class ShowLogo : System.Web.UI.Page
+	{
+		string myPath = Registry.LocalMachine.OpenSubKey("Software\\devnz",false).GetValue("CALRILOR InstallDir").ToString()  + "\\media\\channellogos\\";
+		string strTemp = "";
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			string file = Request.QueryString["channelLogo"];
+			if (file.IndexOf("/") >= 0 || file.IndexOf("\\") >= 0)
+				Response.End();
+
+			System.Drawing.Image logo = System.Drawing.Image.FromFile(myPath + file);
+			strTemp = Right(file, 4).ToLower();
+			switch (strTemp)
+			{
+				case ".gif":
+					Response.ContentType = "image/gif";
+					logo.Save(Response.OutputStream, System.Drawing.Imaging.ImageFormat.Gif);
+					break;
+				case ".jpg":
+					Response.ContentType = "image/jpg";
+					logo.Save(Response.OutputStream, System.Drawing.Imaging.ImageFormat.Jpeg);
+					break;
+				case "jpeg":
+					Response.ContentType = "image/jpeg";
+					logo.Save(Response.OutputStream, System.Drawing.Imaging.ImageFormat.Jpeg);
+					break;
+				case ".png":
+					Response.ContentType = "image/png";
+					logo.Save(Response.OutputStream, System.Drawing.Imaging.ImageFormat.Png);
+					break;
+			}
+
+		}
+
+		string Left(string host, int index)
+		{
+			return host.Substring(0, index);
+		}
+
+		string Right(string host, int index)
+		{
+			return host.Substring(host.Length - index);
+		}
+
+		#region Web Form Designer generated code
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: This call is required by the ASP.NET Web Form Designer.
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
+		#endregion
+	}
+}
