@@ -181,7 +181,7 @@ namespace CALRILOR.Public
             }
             else
             {
-                Type ColType = Type.GetType("System.Drawing.Color");
+                Type ColType = typeof(System.Drawing.Color);
                 Color Col = System.Drawing.Color.White;
                 PropertyInfo[] colors = ColType.GetProperties(BindingFlags.Public | BindingFlags.Static | BindingFlags.DeclaredOnly);
                 // The name lookup is case-sensitive. An unknown name leaves pi null, so GetValue

@@ -1,0 +1,9 @@
+namespace CALRILOR.Public
+{
+	/// <summary>
+	/// Summary description for IRecordingSource.
+	/// </summary>
+	public interface IRecordingSource
+	{
+	}
+}
