@@ -80,6 +80,7 @@ namespace calrilor_web
 								{
 									botLink2.Visible = false;
 									botLink1.Visible = false;
+									LOL = true;
 								}
 								else
 								{

@@ -57,6 +57,24 @@ namespace NativeUtilities
     private string mediaFileName;
 
 
+    /// <summary>
+    /// The renderer's name picks the renderer type; a name that is none of VMR7, OVERLAY and
+    /// XCARD gives VMR9.
+    /// </summary>
+    public MediaHelper(string renderer)
+    {
+      switch (renderer)
+      {
+        case "VMR7": rendererType = RENDERER_VMR7; break;
+        case "OVERLAY": rendererType = RENDERER_OVERLAY; break;
+        case "XCARD": rendererType = RENDERER_XCARD; break;
+        default: rendererType = RENDERER_VMR9; break;
+      }
+      playbackState = PLAYING_NONE;
+      osdImageQueue = new System.Collections.Queue();
+    }
+
+
     public static MediaHelper initializeRender(string renderer)
     {
       // Each call replaces the singleton with a new helper and never reuses the old one.

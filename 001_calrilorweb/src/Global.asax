@@ -1,0 +1,1 @@
+<%@ Application Inherits="calrilor_web.Global" %>
