@@ -137,8 +137,9 @@ namespace CALRILOR.Backend.Common
 			lock (guideLock)
 			{
 				XmlDocument document = new XmlDocument();
-				if (File.Exists(getGuideFileName()))
-					document.Load(getGuideFileName());
+				string guideFileName = getGuideFileName();
+				if (File.Exists(guideFileName))
+					document.Load(guideFileName);
 				else
 					document.AppendChild(document.CreateElement("guide"));
 				return document;
