@@ -164,6 +164,15 @@ namespace CALRILOR.Tests
 		}
 
 		[Fact]
+		public void FilterPropertiesAreSavedByTheHelpersOwnNativeObject()
+		{
+			FilterPropertiesHelper helper = new FilterPropertiesHelper();
+			helper.Save();
+			helper.Save();
+			Assert.Equal(2, ((FilterPropertiesNative*)getPointer(helper, "filterPropertiesNative"))->saveCount);
+		}
+
+		[Fact]
 		public void OnlyXCardAlwaysWantsMenuImages()
 		{
 			Assert.True(MediaHelper.initializeRender("XCARD").wantsMenuImages());
