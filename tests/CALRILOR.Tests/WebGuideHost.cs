@@ -78,7 +78,12 @@ namespace CALRILOR.Tests
 
 		public string get(string path)
 		{
-			using (HttpWebResponse response = request(path, null))
+			return text(path, null);
+		}
+
+		private string text(string path, string form)
+		{
+			using (HttpWebResponse response = request(path, form))
 			using (StreamReader reader = new StreamReader(response.GetResponseStream()))
 				return reader.ReadToEnd();
 		}
@@ -95,9 +100,7 @@ namespace CALRILOR.Tests
 					form.Append("&" + hidden.Groups[1].Value + "=" + Uri.EscapeDataString(hidden.Groups[2].Value));
 			foreach (DictionaryEntry value in values)
 				form.Append("&" + value.Key + "=" + Uri.EscapeDataString((string)value.Value));
-			using (HttpWebResponse response = request(path, form.ToString()))
-			using (StreamReader reader = new StreamReader(response.GetResponseStream()))
-				return reader.ReadToEnd();
+			return text(path, form.ToString());
 		}
 
 		public void Dispose()
