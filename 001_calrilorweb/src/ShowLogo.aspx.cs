@@ -16,7 +16,7 @@ namespace calrilor_web
 {
 	public class ShowLogo : System.Web.UI.Page
 	{
-		string myPath = Registry.LocalMachine.OpenSubKey("Software\\devnz",false).GetValue("CALRILOR InstallDir").ToString()  + "\\media\\channellogos\\";
+		string myPath = Registry.GetValue("HKEY_LOCAL_MACHINE\\Software\\devnz", "CALRILOR InstallDir", null).ToString()  + "\\media\\channellogos\\";
 		string strTemp = "";
 		private void Page_Load(object sender, System.EventArgs e)
 		{
@@ -45,6 +45,7 @@ namespace calrilor_web
 					logo.Save(Response.OutputStream, System.Drawing.Imaging.ImageFormat.Png);
 					break;
 			}
+			logo.Dispose();
 
 		}
 

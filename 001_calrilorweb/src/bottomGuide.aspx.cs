@@ -49,7 +49,7 @@ namespace calrilor_web
 				if (Request.QueryString["RecordOnce"] != null)
 					t = ripperTheFlipper.SheduleRecording(myProg.getChannelOID(), myProg.getStartTime(), myProg.getEndTime(), myProg, TYPE_RECORD_ONCE, GROUP_NONE, null);
 				else if (Request.QueryString["RecordSeason"] != null)
-					ripperTheFlipper.SheduleRecording(myProg.getChannelOID(), myProg.getStartTime(), myProg.getStartTime(), myProg, TYPE_RECORD_SEASON, -1, null);
+					ripperTheFlipper.SheduleRecording(myProg.getChannelOID(), myProg.getStartTime(), myProg.getEndTime(), myProg, TYPE_RECORD_SEASON, -1, null);
 				else if (Request.QueryString["DontRecord"] != null)
 				{
 					mySched = ripperTheFlipper.LoadRecordingSchedule();
@@ -66,8 +66,8 @@ namespace calrilor_web
 
 				}
 				LOL = false;
-				lblTitle.Text = myProg.getTitle();
-				lblDesc.Text = myProg.getDescription() + "<br /><br />" + myProg.getStartTime().ToShortTimeString() + " to " + myProg.getEndTime().ToShortTimeString();
+				lblTitle.Text = Server.HtmlEncode(myProg.getTitle());
+				lblDesc.Text = Server.HtmlEncode(myProg.getDescription()) + "<br /><br />" + myProg.getStartTime().ToShortTimeString() + " to " + myProg.getEndTime().ToShortTimeString();
 			    
 				mySched = ripperTheFlipper.LoadRecordingSchedule();
 				lock (mySched.SyncRoot) 

@@ -48,7 +48,7 @@ namespace calrilor_web
 					if (rec.getProgramme() == null)
 						tc.Text = "<font color=\"#E9DB00\">Manual Recording</font><br />Scheduled to record at:<br /><br />" + rec.getStartTime() + " to " + rec.getEndTime();
 					else
-						tc.Text = "<font color=\"#E9DB00\">" + rec.getProgramme().getTitle() + "</font><br />" + rec.getProgramme().getDescription() + "<br /><br />" + rec.getProgramme().getStartTime() + " to " + rec.getProgramme().getEndTime();
+						tc.Text = "<font color=\"#E9DB00\">" + Server.HtmlEncode(rec.getProgramme().getTitle()) + "</font><br />" + Server.HtmlEncode(rec.getProgramme().getDescription()) + "<br /><br />" + rec.getProgramme().getStartTime() + " to " + rec.getProgramme().getEndTime();
 
 
 					if (rec.getOID() == Convert.ToInt32(Request.QueryString["dontrecord"]))

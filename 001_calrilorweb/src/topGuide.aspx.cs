@@ -63,7 +63,12 @@ namespace calrilor_web
 			if (Request.Form["dateJump"] != null)
 				dateJump.SelectedValue = Request.Form["dateJump"];
 			else if (Request.QueryString["dateJump"] != null)
+			{
+				// The back and forward links may lead past the listed days.
+				if (dateJump.Items.FindByValue(Request.QueryString["dateJump"]) == null)
+					dateJump.Items.Add(Request.QueryString["dateJump"]);
 				dateJump.SelectedValue = Request.QueryString["dateJump"].ToString();
+			}
 			else dateJump.SelectedValue = DateTime.Now.ToShortDateString();
 
 			if (Request.Form["timeJump"] != null)

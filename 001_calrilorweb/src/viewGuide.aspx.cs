@@ -98,9 +98,9 @@ namespace calrilor_web
 					channelLogo = FixupChannelLogo(ch.channelName.ToString());
 
 					if (channelLogo.Length <= 0)
-						tc.Text = ch.channelName.ToString();
+						tc.Text = Server.HtmlEncode(ch.channelName.ToString());
 					else
-						tc.Text = "<img src=\"ShowLogo.aspx?channelLogo=" + channelLogo + "\" border=\"0\" height=\"100%\" />";
+						tc.Text = "<img src=\"ShowLogo.aspx?channelLogo=" + Server.UrlEncode(channelLogo) + "\" border=\"0\" height=\"100%\" />";
 
 					tc.CssClass = "rowHeader";
 					tc.Width = Unit.Pixel(200);
@@ -142,7 +142,7 @@ namespace calrilor_web
 									
 						tc = new TableCell();
 						tc.ID = p.getOID().ToString();
-						tc.Text = "<a href=\"guide_bottom.aspx?oID=" +p.getOID() + "\" target=\"bottom\" onClick=\"selectShow('" + p.getOID()+ "');\">" +  p.getTitle() + "</a>";
+						tc.Text = "<a href=\"guide_bottom.aspx?oID=" +p.getOID() + "\" target=\"bottom\" onClick=\"selectShow('" + p.getOID()+ "');\">" +  Server.HtmlEncode(p.getTitle()) + "</a>";
 						tc.CssClass = this.FindProgrammeClass(ripperTheFlipperOH, p);
 						tc.VerticalAlign = VerticalAlign.Top;
 
@@ -167,7 +167,7 @@ namespace calrilor_web
 		private string FixupChannelLogo(string channelName)
 		{
 
-			string myPath = Registry.LocalMachine.OpenSubKey("Software\\devnz", false).GetValue("CALRILOR InstallDir").ToString() + "\\media\\channellogos\\";
+			string myPath = Registry.GetValue("HKEY_LOCAL_MACHINE\\Software\\devnz", "CALRILOR InstallDir", null).ToString() + "\\media\\channellogos\\";
 			string[]  myExts = new string[4];
 			string extString = "jpg~jpeg~png~gif";
 			char[] Splitter ={'~'};

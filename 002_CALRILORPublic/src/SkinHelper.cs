@@ -152,10 +152,16 @@ namespace CALRILOR.Public
                     else if (colorname.StartsWith("ForwardDiagonal")) mode = LinearGradientMode.ForwardDiagonal;
                     else if (colorname.StartsWith("BackwardDiagonal")) mode = LinearGradientMode.BackwardDiagonal;
                     string colordetails = colorname.Substring(colorname.IndexOf(":") + 1);
+                    bool useSigmaBell = colordetails.StartsWith("SigmaBell:");
+                    if (colordetails.IndexOf(":") != -1)
+                        colordetails = colordetails.Substring(colordetails.IndexOf(":") + 1);
                     Color startcolor = getNamedColor(colordetails.Substring(0, colordetails.IndexOf("-")));
                     Color endcolor = getNamedColor(colorname.Substring(colorname.IndexOf("-") + 1));
 
-                    namedBrushCache[name] = new LinearGradientBrush(new Rectangle(0, 0, 50, 50), startcolor, endcolor, mode);
+                    LinearGradientBrush brush = new LinearGradientBrush(new Rectangle(0, 0, 50, 50), startcolor, endcolor, mode);
+                    if (useSigmaBell)
+                        brush.SetSigmaBellShape(0.5f, 0.5f);
+                    namedBrushCache[name] = brush;
                 }
                 else
                     namedBrushCache[name] = new SolidBrush(getNamedColor(colorname));
@@ -306,7 +312,11 @@ namespace CALRILOR.Public
                             else
                                 backBrush = new SolidBrush(getNamedColor(backColor));
 
-                            DrawRoundRect(g, new Pen(borderBrush, borderWidth), backBrush, xrectloc, yrectloc, xrectsize, yrectsize, radius);
+                            Pen borderPen = new Pen(borderBrush, borderWidth);
+                            DrawRoundRect(g, borderPen, backBrush, xrectloc, yrectloc, xrectsize, yrectsize, radius);
+                            borderPen.Dispose();
+                            borderBrush.Dispose();
+                            backBrush.Dispose();
                         }
                         break;
                     case "DrawText":
@@ -408,11 +418,16 @@ namespace CALRILOR.Public
 
 						// The fill is drawn before the border so the border stays on top.
 						g.FillRectangle(backBrush,xrectloc, yrectloc, xrectsize, yrectsize);
-						g.DrawRectangle(new Pen(borderBrush,borderWidth),xrectloc, yrectloc, xrectsize, yrectsize);
+						Pen borderPen = new Pen(borderBrush,borderWidth);
+						g.DrawRectangle(borderPen,xrectloc, yrectloc, xrectsize, yrectsize);
+						borderPen.Dispose();
+						borderBrush.Dispose();
+						backBrush.Dispose();
                         }
                         break;
                 }
             }
+            g.Dispose();
             imageCache[keyname] = newimg;
             return newimg;
         }

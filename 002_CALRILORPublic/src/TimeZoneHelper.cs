@@ -48,9 +48,9 @@ namespace CALRILOR.Public
 
             // first separate the time zone from the main string
             int lastSpace = dateTime.LastIndexOf(' ');
-            // Expects "yyyyMMddHHmmss ZZZ", reading three letters after the last space. For
-            // example, "20050101183000 EST" gives 18:30 plus -5 hours, which is 13:30.
-            return DateTime.ParseExact(dateTime.Substring(0, lastSpace), "yyyyMMddHHmmss", null) +
+            // Expects "yyyyMMddHHmmss ZZZ", reading three letters after the last space, and gives
+            // UTC. For example, "20050101183000 EST" gives 18:30 less -5 hours, which is 23:30.
+            return DateTime.ParseExact(dateTime.Substring(0, lastSpace), "yyyyMMddHHmmss", null) -
                 OffsetOf(dateTime.Substring(lastSpace + 1, 3));
 
         }

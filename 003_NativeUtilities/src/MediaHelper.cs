@@ -186,16 +186,17 @@ namespace NativeUtilities
         {
           if (osdQueueSyncronized.Count > 0)
           {
-            // Drains the queue and keeps only the newest image; older frames are dropped
-            // undisposed.
+            // Drains the queue and keeps only the newest image; older frames are disposed.
             while (osdQueueSyncronized.Count > 0)
             {
+              if (bitmapToRender != null)
+                bitmapToRender.Dispose();
               bitmapToRender = (Bitmap)osdQueueSyncronized.Dequeue();
             }
 
             if (bitmapToRender != null)
             {
-              // While the overlay is hidden, the dequeued bitmap is neither drawn nor disposed.
+              // While the overlay is hidden, the dequeued bitmap is disposed undrawn.
               if (!hideOverlay)
               {
                 if (pvr350FastMode)
@@ -236,6 +237,8 @@ namespace NativeUtilities
                   bitmapToRender.Dispose();
                 }
               }
+              else
+                bitmapToRender.Dispose();
             }
           }
 

@@ -154,12 +154,14 @@ namespace ScreenGenerator
 			// The logo's top-left corner is at (25,420), so only its top 60 rows fit on the 480 px
 			// canvas.
 			g.DrawImage(calriLorImg, 25,420);
+			calriLorImg.Dispose();
 			Image backImg = new Bitmap(HORIZONTAL_SIZE, VERTICAL_SIZE);
 			Graphics bg = Graphics.FromImage(backImg);
 			Image backBgImg = Image.FromFile(@"c:\temp\background.jpg");
 			// Anything drawn on bg before the Clear(Black) below is overwritten, so the saved
 			// background is black with the faded layer on top.
 			bg.DrawImage(backBgImg, new Rectangle(0,0, backImg.Width, backImg.Height), 0,0, backBgImg.Width, backBgImg.Height, GraphicsUnit.Pixel);
+			backBgImg.Dispose();
 			// Now copy original image over to this one...
 			bg.Clear(Color.Black);
 			// The fourth row scales alpha only, so each pixel keeps its colour and its alpha is
@@ -263,6 +265,7 @@ namespace ScreenGenerator
 			g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
 			Image calriLorImg = Image.FromFile(@"c:\temp\calrilor.png");
 			g.DrawImage(calriLorImg, 25,420);
+			calriLorImg.Dispose();
 			// The panel is drawn after the logo, so from x=120 onward it covers the logo. It spans
 			// (120,380) to (660,460).
 			DrawRoundRect(g, new Pen(Color.LightGray, 6), new SolidBrush(Color.Black), 120, 380, 540, 80, 5);
@@ -271,6 +274,7 @@ namespace ScreenGenerator
 			Graphics bg = Graphics.FromImage(backImg);
 			Image backBgImg = Image.FromFile(@"c:\temp\background.jpg");
 			bg.DrawImage(backBgImg, new Rectangle(0,0, backImg.Width, backImg.Height), 0,0, backBgImg.Width, backBgImg.Height, GraphicsUnit.Pixel);
+			backBgImg.Dispose();
 
 			// Now copy original image over to this one...
 			bg.Clear(Color.Black);
@@ -418,11 +422,13 @@ namespace ScreenGenerator
 			g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
 			Image calriLorImg = Image.FromFile(@"c:\temp\calrilor.png");
 			g.DrawImage(calriLorImg, 25,420);
+			calriLorImg.Dispose();
 
 			Image backImg = new Bitmap(HORIZONTAL_SIZE, VERTICAL_SIZE);
 			Graphics bg = Graphics.FromImage(backImg);
 			Image backBgImg = Image.FromFile(@"c:\temp\background.jpg");
 			bg.DrawImage(backBgImg, new Rectangle(0,0, backImg.Width, backImg.Height), 0,0, backBgImg.Width, backBgImg.Height, GraphicsUnit.Pixel);
+			backBgImg.Dispose();
 			// Now copy original image over to this one...
 			bg.Clear(Color.Black);
 			// The alpha factor here is 0.7 rather than 0.6, so LightGray 211 lands near 148 over
@@ -471,10 +477,12 @@ namespace ScreenGenerator
 			DrawRoundRect(g, new Pen(Color.LightGray, 6), new SolidBrush(Color.Black), 150, 50, HORIZONTAL_SIZE-200, VERTICAL_SIZE-75, 7);
 			Image calriLorImg = Image.FromFile(@"c:\temp\calrilor.png");
 			g.DrawImage(calriLorImg, 25,420);
+			calriLorImg.Dispose();
 			Image backImg = new Bitmap(HORIZONTAL_SIZE, VERTICAL_SIZE);
 			Graphics bg = Graphics.FromImage(backImg);
 			Image backBgImg = Image.FromFile(@"c:\temp\background.jpg");
 			bg.DrawImage(backBgImg, new Rectangle(0,0, backImg.Width, backImg.Height), 0,0, backBgImg.Width, backBgImg.Height, GraphicsUnit.Pixel);
+			backBgImg.Dispose();
 			// Now copy original image over to this one...
 			bg.Clear(Color.Black);
 			float[][] ptsArray ={ 

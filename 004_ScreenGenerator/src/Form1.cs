@@ -172,6 +172,7 @@ namespace ScreenGenerator
             // The logo's top-left is at y=420, which leaves 480 - 420 = 60 rows. Any part of a
             // taller logo is cut off at the bottom edge.
             g.DrawImage(logo, 25, 420);
+            logo.Dispose();
 
             Image background = new Bitmap(HORIZONTAL_SIZE, VERTICAL_SIZE);
             Graphics gbackground = Graphics.FromImage(background);
@@ -180,6 +181,7 @@ namespace ScreenGenerator
             // The photo is stretched to exactly 720x480 whatever its own size, so a photo with
             // another aspect ratio is distorted rather than cropped.
             gbackground.DrawImage(oimage, new Rectangle(0, 0, background.Width, background.Height), 0, 0, oimage.Width, oimage.Height, GraphicsUnit.Pixel);
+            oimage.Dispose();
             // Create color matrix
             float[][] FloatColorMatrix ={
 			                            new float[] {1, 0, 0, 0, 0},
@@ -316,6 +318,7 @@ namespace ScreenGenerator
 
             Image logo = System.Drawing.Image.FromFile(@"c:\temp\calrilor.png");
             g.DrawImage(logo, 25, 420);
+            logo.Dispose();
 
             
 
@@ -324,6 +327,7 @@ namespace ScreenGenerator
             Image oimage = System.Drawing.Image.FromFile(@"c:\temp\background.jpg");
 
             gbackground.DrawImage(oimage, new Rectangle(0, 0, background.Width, background.Height), 0, 0, oimage.Width, oimage.Height, GraphicsUnit.Pixel);
+            oimage.Dispose();
             
             // Create color matrix
             float[][] FloatColorMatrix ={
@@ -482,6 +486,7 @@ namespace ScreenGenerator
 
             Image logo = System.Drawing.Image.FromFile(@"c:\temp\calrilor.png");
             g.DrawImage(logo, 25, 420);
+            logo.Dispose();
 
 
 
@@ -490,6 +495,7 @@ namespace ScreenGenerator
             Image oimage = System.Drawing.Image.FromFile(@"c:\temp\background.jpg");
 
             gbackground.DrawImage(oimage, new Rectangle(0, 0, background.Width, background.Height), 0, 0, oimage.Width, oimage.Height, GraphicsUnit.Pixel);
+            oimage.Dispose();
             // Create color matrix
             float[][] FloatColorMatrix ={
 			                            new float[] {1, 0, 0, 0, 0},
@@ -550,6 +556,7 @@ namespace ScreenGenerator
             // logo
             Image logo = System.Drawing.Image.FromFile(@"c:\temp\calrilor.png");
             g.DrawImage(logo, 25, 420);
+            logo.Dispose();
 
 
 
@@ -558,6 +565,7 @@ namespace ScreenGenerator
             Image oimage = System.Drawing.Image.FromFile(@"c:\temp\background.jpg");
 
             gbackground.DrawImage(oimage, new Rectangle(0, 0, background.Width, background.Height), 0, 0, oimage.Width, oimage.Height, GraphicsUnit.Pixel);
+            oimage.Dispose();
             // Create color matrix
             float[][] FloatColorMatrix ={
 			                            new float[] {1, 0, 0, 0, 0},

@@ -126,7 +126,7 @@ namespace CALRILOR.Backend.Common
 
 		private string getGuideFileName()
 		{
-			return Path.Combine(Registry.LocalMachine.OpenSubKey("Software\\devnz", false).GetValue("CALRILOR InstallDir").ToString(), "guide.xml");
+			return Path.Combine(Registry.GetValue("HKEY_LOCAL_MACHINE\\Software\\devnz", "CALRILOR InstallDir", null).ToString(), "guide.xml");
 		}
 
 		/// <summary>

@@ -109,6 +109,9 @@ namespace CALRILOR.Tests
 			Assert.Equal(Color.FromArgb(0x10, 0x20, 0x30).ToArgb(), bell.LinearColors[0].ToArgb());
 			Assert.Equal(Color.Black.ToArgb(), bell.LinearColors[1].ToArgb());
 			Assert.True(bell.Blend.Factors.Length > 2);
+			LinearGradientBrush bellTile = (LinearGradientBrush)skin.getNamedBrush("Bell");
+			Assert.Equal(Color.FromArgb(0x10, 0x20, 0x30).ToArgb(), bellTile.LinearColors[0].ToArgb());
+			Assert.True(bellTile.Blend.Factors.Length > 2);
 		}
 
 		[Fact]
@@ -142,10 +145,10 @@ namespace CALRILOR.Tests
 		}
 
 		[Fact]
-		public void GuideTimesAddTheirZonesOffset()
+		public void GuideTimesAreTurnedToUniversalTime()
 		{
-			Assert.Equal(new DateTime(2005, 1, 1, 13, 30, 0), TimeZoneHelper.Parse("20050101183000 EST"));
-			Assert.Equal(new DateTime(2005, 7, 1, 6, 0, 0), TimeZoneHelper.Parse("20050701130000 PDT"));
+			Assert.Equal(new DateTime(2005, 1, 1, 23, 30, 0), TimeZoneHelper.Parse("20050101183000 EST"));
+			Assert.Equal(new DateTime(2005, 7, 1, 20, 0, 0), TimeZoneHelper.Parse("20050701130000 PDT"));
 			Assert.Equal(TimeSpan.Zero, TimeZoneHelper.OffsetOf("GMT"));
 		}
 
