@@ -11,13 +11,13 @@ namespace CALRILOR.Tests
 	public class WebGuideTests : IClassFixture<WebGuideHost>
 	{
 		private static readonly DateTime tomorrow = DateTime.Today.AddDays(1);
+		private static readonly string day = tomorrow.ToString("yyyy-MM-dd") + "T";
 		private readonly WebGuideHost host;
 
 		public WebGuideTests(WebGuideHost host)
 		{
 			this.host = host;
 			host.newSession();
-			string day = tomorrow.ToString("yyyy-MM-dd") + "T";
 			string guide = "<guide>"
 				+ "<Channel oid='1' name='News 24' /><Channel oid='2' name='Movies' /><Channel oid='3' name='Sport &amp; More' />"
 				+ "<Channel oid='4' name='Kids &amp; Teens' /><Channel oid='5' name='Music' /><Channel oid='6' name='Docs' />"
@@ -128,7 +128,6 @@ namespace CALRILOR.Tests
 			Assert.DoesNotContain("programmeOID=\"12\"", File.ReadAllText(host.install.guideFile));
 
 			host.get("guide_bottom.aspx?oID=12&RecordSeason=12");
-			string day = tomorrow.ToString("yyyy-MM-dd") + "T";
 			Assert.Contains("programmeOID=\"12\" startTime=\"" + day + "18:00:00\" endTime=\"" + day + "19:00:00\"", File.ReadAllText(host.install.guideFile));
 			Assert.Contains("recordingType=\"5\" recordingGroup=\"-1\"", File.ReadAllText(host.install.guideFile));
 
