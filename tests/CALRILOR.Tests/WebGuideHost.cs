@@ -27,7 +27,7 @@ namespace CALRILOR.Tests
 			while (!File.Exists(Path.Combine(root, "calrilor.sln"))) root = Path.GetDirectoryName(root);
 			int port = freePort();
 			baseUrl = "http://127.0.0.1:" + port + "/";
-			ProcessStartInfo start = new ProcessStartInfo("sh", Path.Combine(root, "001_calrilorweb", "start.sh"));
+			ProcessStartInfo start = new ProcessStartInfo("sh", Path.Combine(root, "calrilor_web", "start.sh"));
 			start.UseShellExecute = false;
 			start.EnvironmentVariables["PORT"] = port.ToString();
 			start.EnvironmentVariables["FASTCGI_PORT"] = freePort().ToString();
