@@ -17,7 +17,7 @@ namespace calrilor_web
 	public class ShowLogo : System.Web.UI.Page
 	{
 		string myPath = Registry.GetValue("HKEY_LOCAL_MACHINE\\Software\\devnz", "CALRILOR InstallDir", null).ToString()  + "\\media\\channellogos\\";
-		string strTemp = "";
+		string extension = "";
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			string file = Request.QueryString["channelLogo"];
@@ -25,8 +25,8 @@ namespace calrilor_web
 				Response.End();
 
 			System.Drawing.Image logo = System.Drawing.Image.FromFile(myPath + file);
-			strTemp = Right(file, 4).ToLower();
-			switch (strTemp)
+			extension = Right(file, 4).ToLower();
+			switch (extension)
 			{
 				case ".gif":
 					Response.ContentType = "image/gif";
@@ -49,14 +49,14 @@ namespace calrilor_web
 
 		}
 
-		string Left(string host, int index)
+		string Left(string text, int length)
 		{
-			return host.Substring(0, index);
+			return text.Substring(0, length);
 		}
 
-		string Right(string host, int index)
+		string Right(string text, int length)
 		{
-			return host.Substring(host.Length - index);
+			return text.Substring(text.Length - length);
 		}
 
 		#region Web Form Designer generated code

@@ -34,53 +34,50 @@ namespace calrilor_web
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			bool LOL = false;
+			bool found = false;
 
 			if (Request.QueryString["oID"] != null)
 			{
 				IList mySched;
 
-				ScheduleHelper ripperTheFlipper = ScheduleHelper.getInstance();
-				Programme myProg = ripperTheFlipper.GetProgrammeByOID(Convert.ToInt32(Request.QueryString["oID"]));
-				string xx = Request.QueryString["RecordOnce"];
-
-				ScheduledRecording t;
+				ScheduleHelper scheduleHelper = ScheduleHelper.getInstance();
+				Programme myProg = scheduleHelper.GetProgrammeByOID(Convert.ToInt32(Request.QueryString["oID"]));
 
 				if (Request.QueryString["RecordOnce"] != null)
-					t = ripperTheFlipper.SheduleRecording(myProg.getChannelOID(), myProg.getStartTime(), myProg.getEndTime(), myProg, TYPE_RECORD_ONCE, GROUP_NONE, null);
+					scheduleHelper.SheduleRecording(myProg.getChannelOID(), myProg.getStartTime(), myProg.getEndTime(), myProg, TYPE_RECORD_ONCE, GROUP_NONE, null);
 				else if (Request.QueryString["RecordSeason"] != null)
-					ripperTheFlipper.SheduleRecording(myProg.getChannelOID(), myProg.getStartTime(), myProg.getEndTime(), myProg, TYPE_RECORD_SEASON, -1, null);
+					scheduleHelper.SheduleRecording(myProg.getChannelOID(), myProg.getStartTime(), myProg.getEndTime(), myProg, TYPE_RECORD_SEASON, -1, null);
 				else if (Request.QueryString["DontRecord"] != null)
 				{
-					mySched = ripperTheFlipper.LoadRecordingSchedule();
+					mySched = scheduleHelper.LoadRecordingSchedule();
 					lock (mySched.SyncRoot) 
 					{ 
 						foreach (ScheduledRecording rec in mySched)
-							if (rec.getProgramme() != null && LOL == false)
-								if ( rec.getProgramme().getOID() == myProg.getOID() && LOL == false )
+							if (rec.getProgramme() != null && found == false)
+								if ( rec.getProgramme().getOID() == myProg.getOID() && found == false )
 								{
-									ripperTheFlipper.CancelScheduledRecording(rec);
-									LOL = true;
+									scheduleHelper.CancelScheduledRecording(rec);
+									found = true;
 								} 
 					}
 
 				}
-				LOL = false;
+				found = false;
 				lblTitle.Text = Server.HtmlEncode(myProg.getTitle());
 				lblDesc.Text = Server.HtmlEncode(myProg.getDescription()) + "<br /><br />" + myProg.getStartTime().ToShortTimeString() + " to " + myProg.getEndTime().ToShortTimeString();
 			    
-				mySched = ripperTheFlipper.LoadRecordingSchedule();
+				mySched = scheduleHelper.LoadRecordingSchedule();
 				lock (mySched.SyncRoot) 
 				{ 
 
 					foreach (ScheduledRecording rec in mySched)
-						if (rec.getProgramme() != null && LOL == false)
-							if ( rec.getProgramme().getOID() == myProg.getOID() && LOL == false )
+						if (rec.getProgramme() != null && found == false)
+							if ( rec.getProgramme().getOID() == myProg.getOID() && found == false )
 								if (rec.getRecordingStatus() != STATUS_PENDING)
 								{
 									botLink2.Visible = false;
 									botLink1.Visible = false;
-									LOL = true;
+									found = true;
 								}
 								else
 								{
@@ -88,10 +85,10 @@ namespace calrilor_web
 									botLink1.Text = "Don't Record";
 									botLink1.NavigateUrl = "guide_bottom.aspx?oID=" + myProg.getOID() + "&DontRecord=" + myProg.getOID() + "";
 									botLink1.Visible = true;
-									LOL = true;
+									found = true;
 								} 
 				}
-				if (LOL == false)
+				if (found == false)
 				{
 					botLink1.Text = "Record Once";
 					botLink1.NavigateUrl = "guide_bottom.aspx?oID=" + myProg.getOID() + "&RecordOnce=" + myProg.getOID() + "";

@@ -17,8 +17,8 @@ namespace calrilor_web
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			ScheduleHelper ripperTheFlipper = ScheduleHelper.getInstance();
-			IList mySched = ripperTheFlipper.LoadRecordingSchedule();
+			ScheduleHelper scheduleHelper = ScheduleHelper.getInstance();
+			IList mySched = scheduleHelper.LoadRecordingSchedule();
 			bool recOK = false;
 
 			if (Request.QueryString["dontrecord"] != null)
@@ -29,7 +29,7 @@ namespace calrilor_web
 						if (rec.getOID() == Convert.ToInt32(Request.QueryString["dontrecord"]))
 							if ( recOK == false)
 							{
-								ripperTheFlipper.CancelScheduledRecording(rec);
+								scheduleHelper.CancelScheduledRecording(rec);
 								recOK = true;
 							}
 				}

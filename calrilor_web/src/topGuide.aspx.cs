@@ -122,8 +122,6 @@ namespace calrilor_web
 				while (myDate.Minute < myMinute)
 					myDate = myDate.AddMinutes( 1);
 			}
-			string myStupidDate = dateJump.SelectedValue;
-			myStupidDate = timeJump.SelectedValue;
 
 			Session["dateStart"]   = dateJump.SelectedValue.ToString();
 			Session["hourStart"]   = timeJump.SelectedValue.ToString().Split(splitter)[0];

@@ -36,8 +36,8 @@ namespace calrilor_web
 
 			DateTime myStartTime, myStart, myEnd;
 
-			ScheduleHelper ripperTheFlipper = ScheduleHelper.getInstance();
-			IList ripperTheFlipperOH = ripperTheFlipper.LoadRecordingSchedule();
+			ScheduleHelper scheduleHelper = ScheduleHelper.getInstance();
+			IList recordingSchedule = scheduleHelper.LoadRecordingSchedule();
 
 			if (Session["dateStart"] != null)
 			{
@@ -69,7 +69,7 @@ namespace calrilor_web
 			myStart = myStartTime;
 			myEnd = myStartTime.AddMinutes(myMinutesSpan - myMinutesInterval);
 
-			IList chList = ripperTheFlipper.GetListingsForTimePeriod(myStartTime, (myStartTime.AddMinutes(myMinutesSpan - myMinutesInterval)));
+			IList chList = scheduleHelper.GetListingsForTimePeriod(myStartTime, (myStartTime.AddMinutes(myMinutesSpan - myMinutesInterval)));
 
 			lock (chList.SyncRoot)
 			{
@@ -85,7 +85,6 @@ namespace calrilor_web
 					tr = new TableRow();
 					tc = new TableCell();
 
-					int span = 0;
 					tc.Text = "&nbsp;";
 					tc.Width = Unit.Pixel(25);
 					tc.ColumnSpan = 5;
@@ -143,17 +142,16 @@ namespace calrilor_web
 						tc = new TableCell();
 						tc.ID = p.getOID().ToString();
 						tc.Text = "<a href=\"guide_bottom.aspx?oID=" +p.getOID() + "\" target=\"bottom\" onClick=\"selectShow('" + p.getOID()+ "');\">" +  Server.HtmlEncode(p.getTitle()) + "</a>";
-						tc.CssClass = this.FindProgrammeClass(ripperTheFlipperOH, p);
+						tc.CssClass = this.FindProgrammeClass(recordingSchedule, p);
 						tc.VerticalAlign = VerticalAlign.Top;
 
 						tc.ColumnSpan = (width-left) / myMinutesSlice;
-						span = tc.ColumnSpan;
 						tr.Cells.Add(tc);
 
 
 					}
 
-					if (passingCount == 0 || passingCount % 5 == 0)
+					if (passingCount == 0 || passingCount % (int)GuideParams.TimeLineRepeat == 0)
 						if (passingCount == 0)
 							mainView.Rows.Add(GetTimeLine(myStartTime, true, "topReverse"));
 						else
