@@ -187,12 +187,9 @@ namespace CALRILOR.Public
             }
             else
             {
-                Type ColType = typeof(System.Drawing.Color);
-                Color Col = System.Drawing.Color.White;
-                PropertyInfo[] colors = ColType.GetProperties(BindingFlags.Public | BindingFlags.Static | BindingFlags.DeclaredOnly);
                 // The name lookup is case-sensitive. An unknown name leaves pi null, so GetValue
                 // throws.
-                PropertyInfo pi = Col.GetType().GetProperty(colorName);
+                PropertyInfo pi = typeof(Color).GetProperty(colorName);
                 return (Color)pi.GetValue(null, null);
             }
 
@@ -226,7 +223,7 @@ namespace CALRILOR.Public
             string retVal = name;
             foreach (string parameter in parameters.Keys)
             {
-                retVal += ":" + parameter + "=" + (string)parameters[parameter];
+                retVal += ":" + parameter + "=" + parameters[parameter];
             }
             return retVal;
         }

@@ -28,7 +28,7 @@ namespace NativeUtilities
       return carrierFreq;
     }
 
-    public uint getBitTimey()
+    public uint getBitTime()
     {
       return bitTime;
     }

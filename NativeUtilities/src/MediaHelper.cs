@@ -51,9 +51,9 @@ namespace NativeUtilities
     private int pvr350VisibleWidth;
     private int pvr350VisibleHeight;
     private bool liveTVMode;
-    private unsafe void * secondardFileHandle;
-    private int lastKnowDuration;
-    private int lastKnowDurationTimestamp;
+    private unsafe void * secondaryFileHandle;
+    private int lastKnownDuration;
+    private int lastKnownDurationTimestamp;
     private string mediaFileName;
 
 
@@ -176,7 +176,7 @@ namespace NativeUtilities
     {
       // The thread reads through a synchronized wrapper, so the producer must enqueue through a
       // synchronized view too.
-      System.Collections.Queue osdQueueSyncronized = System.Collections.Queue.Synchronized(osdImageQueue);
+      System.Collections.Queue osdQueueSynchronized = System.Collections.Queue.Synchronized(osdImageQueue);
       Bitmap bitmapToRender = null;
       int garbageCount = 0;
 
@@ -184,14 +184,14 @@ namespace NativeUtilities
       {
         do
         {
-          if (osdQueueSyncronized.Count > 0)
+          if (osdQueueSynchronized.Count > 0)
           {
             // Drains the queue and keeps only the newest image; older frames are disposed.
-            while (osdQueueSyncronized.Count > 0)
+            while (osdQueueSynchronized.Count > 0)
             {
               if (bitmapToRender != null)
                 bitmapToRender.Dispose();
-              bitmapToRender = (Bitmap)osdQueueSyncronized.Dequeue();
+              bitmapToRender = (Bitmap)osdQueueSynchronized.Dequeue();
             }
 
             if (bitmapToRender != null)

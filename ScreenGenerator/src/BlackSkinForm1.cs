@@ -10,7 +10,7 @@ namespace ScreenGenerator
 {
 
 	/// <summary>
-	/// Summary description for Form1.
+	/// Summary description for BlackSkinForm1.
 	/// </summary>
 	public class BlackSkinForm1 : System.Windows.Forms.Form
 	{
